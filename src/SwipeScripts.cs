@@ -15,14 +15,11 @@ public class SwipeScripts : MonoBehaviour
 	public  static bool isPlayerSwipeDown;
 	float fingerStartTime;
 
-	/// <summary>
-	/// This sets every flag to true, not false.
-	/// </summary>
 	private void resetSwipe(){
-		isPlayerSwipeRight = true;
-		isPlayerSwipeLeft = true;
-		isPlayerSwipeUp = true;
-		isPlayerSwipeDown = true;
+		isPlayerSwipeRight = false;
+		isPlayerSwipeLeft = false;
+		isPlayerSwipeUp = false;
+		isPlayerSwipeDown = false;
 	}
 	void Update ()
 	{
