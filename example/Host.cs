@@ -40,10 +40,11 @@ public class Host
 		scenes[name] ();
 	}
 
-	public void Frames (int n)
+	// events: the click or contact handed on in the first frame.
+	public void Frames (int n, Action events = null)
 	{
 		for (int i = 0; i < n && !ended; i++) {
-			Engine.Frame ();
+			Engine.Frame (i == 0 ? events : null);
 			ended = Application.quit;
 			string level = Application.levelToLoad;
 			Application.levelToLoad = null;
@@ -102,23 +103,21 @@ public class Host
 			Touch (TouchPhase.Canceled, 400, 300);
 			break;
 		case "click":
-			if ((a = Named (w[1])) != null) {
-				a.SendMessage (w[2]);
-				Frames (1);
-			}
+			Frames (1, () => Named (w[1])?.SendMessage (w[2]));
 			break;
 		case "hit":
 		case "bump":
-			if ((a = Named (w[1])) != null && (b = Named (w.Length > 2 ? w[2] : "Player")) != null) {
-				if (w[0] == "hit") {
-					a.SendMessage ("OnTriggerEnter", ColliderOf (b));
-					b.SendMessage ("OnTriggerEnter", ColliderOf (a));
-				} else {
-					a.SendMessage ("OnCollisionEnter", new Collision { gameObject = b });
-					b.SendMessage ("OnCollisionEnter", new Collision { gameObject = a });
+			Frames (1, () => {
+				if ((a = Named (w[1])) != null && (b = Named (w.Length > 2 ? w[2] : "Player")) != null) {
+					if (w[0] == "hit") {
+						a.SendMessage ("OnTriggerEnter", ColliderOf (b));
+						b.SendMessage ("OnTriggerEnter", ColliderOf (a));
+					} else {
+						a.SendMessage ("OnCollisionEnter", new Collision { gameObject = b });
+						b.SendMessage ("OnCollisionEnter", new Collision { gameObject = a });
+					}
 				}
-				Frames (1);
-			}
+			});
 			break;
 		case "show":
 			if (rest == "") {

@@ -186,7 +186,9 @@ namespace UnityEngine
 			destroying.Clear ();
 		}
 
-		public static void Frame ()
+		// events: what the host hands on in this frame (clicks, triggers), after Start and before
+		// Update, as the engine's input and physics steps do.
+		public static void Frame (System.Action events = null)
 		{
 			Time.deltaTime = frameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
@@ -197,6 +199,7 @@ namespace UnityEngine
 					Call (s, "Start");
 				}
 			}
+			events?.Invoke ();
 			foreach (MonoBehaviour s in scripts) {
 				if (s.started && s.enabled && s.gameObject.activeInHierarchy && !s.gameObject.destroyed) {
 					Call (s, "Update");
