@@ -55,7 +55,7 @@ public class Host
 	}
 
 	// A touch at (x, y) in the next frame; that frame runs.
-	void Touch (TouchPhase phase, float x, float y)
+	void TouchFrame (TouchPhase phase, float x, float y)
 	{
 		Input.touches = new[] { new Touch { phase = phase, position = new Vector2 (x, y) } };
 		Frames (1);
@@ -92,15 +92,15 @@ public class Host
 			Frames (1);
 			break;
 		case "swipe":
-			Touch (TouchPhase.Began, 400, 300);
+			TouchFrame (TouchPhase.Began, 400, 300);
 			for (int i = 0; i < 5; i++) {
-				Touch (TouchPhase.Stationary, 400, 300);
+				TouchFrame (TouchPhase.Stationary, 400, 300);
 			}
-			Touch (TouchPhase.Ended, 400 + float.Parse (w[1]), 300 + float.Parse (w[2]));
+			TouchFrame (TouchPhase.Ended, 400 + float.Parse (w[1]), 300 + float.Parse (w[2]));
 			break;
 		case "cancel":
-			Touch (TouchPhase.Began, 400, 300);
-			Touch (TouchPhase.Canceled, 400, 300);
+			TouchFrame (TouchPhase.Began, 400, 300);
+			TouchFrame (TouchPhase.Canceled, 400, 300);
 			break;
 		case "click":
 			Frames (1, () => Named (w[1])?.SendMessage (w[2]));
