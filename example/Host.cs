@@ -126,9 +126,7 @@ public class Host
 					Console.WriteLine ("  " + pref.Key + " " + pref.Value);
 				}
 			} else if ((a = Named (rest, false)) != null) {
-				Vector3 f = a.transform.rotation * Vector3.forward;
-				double y = (Math.Atan2 (f.x, f.z) * 180 / Math.PI + 360) % 360;
-				Console.WriteLine (a.name + ": tag " + a.tag + ", active " + a.activeInHierarchy + ", position " + a.transform.position + ", rotation " + Math.Round (y) % 360);
+				Console.WriteLine (a.name + ": tag " + a.tag + ", active " + a.activeInHierarchy + ", position " + a.transform.position + ", rotation " + Heading (a));
 				foreach (Component c in a.Components) {
 					Console.WriteLine ("  " + (c is MonoBehaviour ? Fields (c) : c.ToString ()));
 				}
@@ -138,6 +136,13 @@ public class Host
 			Console.WriteLine ("unknown command " + w[0]);
 			break;
 		}
+	}
+
+	// The y rotation in whole degrees, 0 to 359.
+	public static double Heading (GameObject o)
+	{
+		Vector3 f = o.transform.rotation * Vector3.forward;
+		return Math.Round (Math.Atan2 (f.x, f.z) * 180 / Math.PI + 360) % 360;
 	}
 
 	// The public fields of one of the game's own scripts.

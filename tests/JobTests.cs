@@ -21,11 +21,6 @@ public class JobTests
 	static T Get<T> (string name) { return Find (name).GetComponent<T> (); }
 	static Vector3 Pos (string name) { return Find (name).transform.position; }
 	static void Near (float expected, float actual, float tolerance = 0.2f) { Assert.InRange (actual, expected - tolerance, expected + tolerance); }
-	static double Heading (GameObject o)
-	{
-		Vector3 f = o.transform.rotation * Vector3.forward;
-		return System.Math.Round (System.Math.Atan2 (f.x, f.z) * 180 / System.Math.PI + 360) % 360;
-	}
 
 	// Scene1
 	[Theory]
@@ -62,7 +57,7 @@ public class JobTests
 		Near (5, Pos ("Player").z - Pos ("Main Camera").z, 0.01f);
 		Run ("hit CheckStop", "frames 10");
 		Assert.Equal (0, Get<PlayerControllerShowStart> ("Player").speed);
-		Assert.Equal (90, Heading (Find ("Player")));
+		Assert.Equal (90, Host.Heading (Find ("Player")));
 		Assert.True (Find ("Effect(Clone)").activeInHierarchy);
 	}
 
@@ -118,13 +113,13 @@ public class JobTests
 		Run ("frames 40");
 		var branches = Engine.objects.Where (o => o.name.StartsWith ("Map")).ToList ();
 		Assert.Equal (new[] { 5f, -5f }, branches.Select (b => b.transform.position.x));
-		Assert.Equal (new[] { 90.0, 270.0 }, branches.Select (Heading));
+		Assert.Equal (new[] { 90.0, 270.0 }, branches.Select (Host.Heading));
 		Run ("hit checkcanturn");
 		Assert.True (Find ("Arrows").activeInHierarchy);
 		Run ("key " + key, "hit TurnCheck");
 		Assert.Equal (heading, Get<PlayerTest> ("Player").playerState);
-		Assert.Equal (angle, Heading (Find ("Player")));
-		Assert.Equal (angle, Heading (Find ("Main Camera")));
+		Assert.Equal (angle, Host.Heading (Find ("Player")));
+		Assert.Equal (angle, Host.Heading (Find ("Main Camera")));
 		Near (50, Pos ("Direct").z, 0.001f);
 		Assert.Equal (keptBranchX, Engine.objects.Single (o => o.name.StartsWith ("Map")).transform.position.x);
 		float x = Pos ("Player").x;
@@ -157,7 +152,7 @@ public class JobTests
 	public void CoinsSpinAndCount ()
 	{
 		Run ("click Menu play", "frames 2");
-		Assert.NotEqual (0, Heading (Find ("Coin(Clone)")));
+		Assert.NotEqual (0, Host.Heading (Find ("Coin(Clone)")));
 		Run ("hit Coin(Clone)");
 		Assert.Equal (1, Get<Score> ("Score").count);
 		Assert.Equal ("1", Get<Text> ("Score").text);
