@@ -49,8 +49,7 @@ public static class Scenes
 	// The run, in the order in which each Start finds what it looks up.
 	public static void Luongruoi ()
 	{
-		Text score = Label ("Score");
-		score.gameObject.AddComponent<Score> ();
+		Label ("Score").gameObject.AddComponent<Score> ();
 		Label ("Road").gameObject.AddComponent<Road> ();
 
 		GameObject p = Obj ("Player", 0, 1, 0, null, "Player");
@@ -98,7 +97,7 @@ public static class Scenes
 		menu.showRoad = Label ("BestRoad");
 		menu.showLive = Label ("Live");
 		menu.showLivemenu = Label ("LiveMenu");
-		menu.ShowScoreKey = score;
+		menu.ShowScoreKey = player.showScore;
 
 		GameObject coin = Engine.Prefab (Obj ("Coin", 0, 0, 0, null, "Coin"));
 		coin.AddComponent<Coin> ().speedRotate = 2;

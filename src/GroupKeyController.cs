@@ -32,8 +32,10 @@ using UnityEngine.UI;
 						
 				groupkey [i].gameObject.GetComponent<Image> ().sprite = groupkey2[Index].gameObject.GetComponent<Image> ().sprite;
 			}
+			Index = (Index + groupkey2.Length - 2) % groupkey2.Length;
 		}
 		public void Back(){
+			Index = (Index + 2) % groupkey2.Length;
 			for(int i=2;i>=0;i--){
 				Index--;
 

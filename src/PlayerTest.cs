@@ -497,8 +497,6 @@ public class PlayerTest : MonoBehaviour {
 			// DOWN→RIGHT, RIGHT→UP) and carries on from the kept piece's StartPoint.
 			if(canTurn && _keyDownLeftt)
 			{
-				// Here obj is destroyed, yet the next lines still read obj.transform. That works
-				// only because Unity's Destroy takes effect at the end of the frame.
 				Destroy(obj);
 				switch(playerState)
 				{
@@ -506,7 +504,7 @@ public class PlayerTest : MonoBehaviour {
 						{
 						
 							playerState = PLAYERSTATE.RIGHT;
-							FollowDirect.transform.position = obj.transform.Find("StartPoint").transform.position;
+							FollowDirect.transform.position = obj1.transform.Find("StartPoint").transform.position;
 							transform.rotation = rotationRightPlayer;
 							cameramain.transform.rotation = rotationRightPlayer; 
 							canTurn = false;
@@ -517,7 +515,7 @@ public class PlayerTest : MonoBehaviour {
 					case PLAYERSTATE.UP:
 						{
 							playerState = PLAYERSTATE.LEFT;
-							FollowDirect.transform.position = obj.transform.Find("StartPoint").transform.position;
+							FollowDirect.transform.position = obj1.transform.Find("StartPoint").transform.position;
 							transform.rotation = rotationLeftPlayer;
 							cameramain.transform.rotation = rotationLeftPlayer; 
 							canTurn = false;
@@ -528,7 +526,7 @@ public class PlayerTest : MonoBehaviour {
 					case PLAYERSTATE.LEFT:
 						{
 							playerState = PLAYERSTATE.DOWN;
-							FollowDirect.transform.position = obj.transform.Find("StartPoint").transform.position;
+							FollowDirect.transform.position = obj1.transform.Find("StartPoint").transform.position;
 							transform.rotation = rotationDownPlayer;
 							cameramain.transform.rotation = rotationDownPlayer; 
 							canTurn = false; 
@@ -539,7 +537,7 @@ public class PlayerTest : MonoBehaviour {
 					case PLAYERSTATE.RIGHT:
 						{
 							playerState = PLAYERSTATE.UP;
-							FollowDirect.transform.position = obj.transform.Find("StartPoint").transform.position;
+							FollowDirect.transform.position = obj1.transform.Find("StartPoint").transform.position;
 							transform.rotation = rotationUpPlayer;
 							cameramain.transform.rotation = rotationUpPlayer; 
 							canTurn = false; 
@@ -658,8 +656,8 @@ public class PlayerTest : MonoBehaviour {
 			magnetCoin2.SetActive(true);
 			Debug.Log("Magnet Coin");
 			EffectMagnet.SetActive(true);
-			// The magnet lasts 4 seconds. Picking up another one within that time schedules
-			// another checkMagnet call, so the earlier timer can end the effect first.
+			// The magnet lasts 4 seconds from the last one picked up.
+			CancelInvoke("checkMagnet");
 			Invoke("checkMagnet",4f);
 		 }
 	}

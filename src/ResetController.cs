@@ -43,7 +43,7 @@ public class ResetController : MonoBehaviour {
 			ShowScoreKey.GetComponent<Text>().text=(PlayerPrefs.GetInt("score")).ToString();
 		}else{
 			PlayerPrefs.SetInt("isUsingKey",0);
-			ShowScoreKey.GetComponent<Score>().count+=PlayerPrefs.GetInt("scoreKey");
+			Sccore.GetComponent<Score>().count+=PlayerPrefs.GetInt("scoreKey");
 			Road.road+=PlayerPrefs.GetInt("road");
 		}
 	

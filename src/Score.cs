@@ -3,10 +3,10 @@ using UnityEngine.UI;
 public class Score : MonoBehaviour {
 	public Text score;
 /// <summary>
-/// Coins for this run. Start resets it to 0 and the label shows it every frame.
+/// Coins for this run. Awake resets it to 0 and the label shows it every frame.
 /// </summary>
 public int count;
-	void Start () {
+	void Awake () {
 		score = GetComponent<Text> ();
 		count = 0;
 		}

@@ -114,14 +114,17 @@ public class JobTests
 		var branches = Engine.objects.Where (o => o.name.StartsWith ("Map")).ToList ();
 		Assert.Equal (new[] { 5f, -5f }, branches.Select (b => b.transform.position.x));
 		Assert.Equal (new[] { 90.0, 270.0 }, branches.Select (Host.Heading));
+		// StartPoints off the pieces' centre lines, so that the two branches' lanes lie apart
+		branches.ForEach (b => b.transform.Find ("StartPoint").localPosition = new Vector3 (1, 0, 0));
 		Run ("hit checkcanturn");
 		Assert.True (Find ("Arrows").activeInHierarchy);
 		Run ("key " + key, "hit TurnCheck");
 		Assert.Equal (heading, Get<PlayerTest> ("Player").playerState);
 		Assert.Equal (angle, Host.Heading (Find ("Player")));
 		Assert.Equal (angle, Host.Heading (Find ("Main Camera")));
-		Near (50, Pos ("Direct").z, 0.001f);
-		Assert.Equal (keptBranchX, Engine.objects.Single (o => o.name.StartsWith ("Map")).transform.position.x);
+		GameObject kept = Engine.objects.Single (o => o.name.StartsWith ("Map"));
+		Assert.Equal (keptBranchX, kept.transform.position.x);
+		Near (kept.transform.Find ("StartPoint").position.z, Pos ("Direct").z, 0.001f);
 		float x = Pos ("Player").x;
 		Run ("frames 30");
 		Near (x + (keptBranchX > 0 ? 5 : -5), Pos ("Player").x);
@@ -278,9 +281,9 @@ public class JobTests
 		Run ("click Menu Shop", "click GroupKey Next");
 		Assert.Equal (new[] { "Pack2", "Pack3", "Pack4" }, Slots ());
 		Run ("click GroupKey Next");
-		Assert.Equal (new[] { "Pack1", "Pack2", "Pack3" }, Slots ());
+		Assert.Equal (new[] { "Pack3", "Pack4", "Pack1" }, Slots ());
 		Run ("click GroupKey Back");
-		Assert.Equal (new[] { "Pack4", "Pack1", "Pack2" }, Slots ());
+		Assert.Equal (new[] { "Pack2", "Pack3", "Pack4" }, Slots ());
 	}
 
 	[Fact]

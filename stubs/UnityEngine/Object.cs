@@ -126,6 +126,11 @@ namespace UnityEngine
 		{
 			Engine.invokes.Add ((this, methodName, Time.time + time));
 		}
+
+		public void CancelInvoke (string methodName)
+		{
+			Engine.invokes.RemoveAll (i => i.script == this && i.method == methodName);
+		}
 	}
 
 	public class Transform : Component
