@@ -23,8 +23,8 @@ public class PlayerTest : MonoBehaviour {
 	public float speedPlayer;
 	public GameObject[] SpawMaps;
 	private GameObject CheckTurnRight;
-	private GameObject obj;
-	private GameObject obj1;
+	private GameObject mapTurnRight;
+	private GameObject mapTurnLeft;
 	private bool canTurn;
 	private GameObject FollowDirect;
 	private float heso = 1;
@@ -84,8 +84,8 @@ public class PlayerTest : MonoBehaviour {
 	GameObject magnetCoin2;
 	GameObject EffectMagnet;
 
-	private bool _keyDownLeftt; // n^t down event
-	private bool _keyDownRight; // n^t down event
+	private bool _keyDownLeft; // nút down event
+	private bool _keyDownRight; // nút down event
 	public GUIStyle _style;
 	private GameObject arrow;
 	private GameObject up;
@@ -139,7 +139,8 @@ public class PlayerTest : MonoBehaviour {
 
 }
 	/// <summary>
-	/// Each of these coroutines freezes the game after a delay by setting Time.timeScale to 0.
+	/// waiting and waiting1 freeze the game after a delay by setting Time.timeScale to 0; waitingMenu
+	/// hides menuRight.
 	/// </summary>
 	IEnumerator waiting(){
 		
@@ -151,7 +152,7 @@ public class PlayerTest : MonoBehaviour {
 		yield return new WaitForSeconds (3);
 		Time.timeScale = 0;
 	}
-	IEnumerator waitengMenu(){
+	IEnumerator waitingMenu(){
 		
 		yield return new WaitForSeconds (2);
 		menuRight.SetActive(false);
@@ -179,7 +180,7 @@ public class PlayerTest : MonoBehaviour {
 		//Road
 		if(Input.GetKeyDown(KeyCode.LeftArrow) || SwipeScripts.isPlayerSwipeLeft)
 		{
-				_keyDownLeftt=true;
+				_keyDownLeft=true;
 		}
 		if(Input.GetKeyDown(KeyCode.RightArrow) || SwipeScripts.isPlayerSwipeRight)
 		{
@@ -393,7 +394,6 @@ public class PlayerTest : MonoBehaviour {
 		if (checkRoi)
 		{
 			// Falling death. The collider is turned off so the body drops freely.
-			int h = PlayerPrefs.GetInt("road");
 			gameObject.GetComponent<BoxCollider>().enabled = false;
 			PlayerDie();
 			// The run's coin count is added to the saved score once per death. Without this guard
@@ -410,7 +410,6 @@ public class PlayerTest : MonoBehaviour {
 		if (checkJump)
 		{
 			PlayerDie();
-			int h = PlayerPrefs.GetInt("road");
 			if (checkdieScore)
 			{
 				PlayerPrefs.SetInt("score",PlayerPrefs.GetInt("score") + Sccore.GetComponent<Score>().count);
@@ -484,7 +483,7 @@ public class PlayerTest : MonoBehaviour {
 		if(coll.gameObject.tag=="checkcanturn")
 		{
 			canTurn = true;
-			_keyDownLeftt=false;
+			_keyDownLeft=false;
 			_keyDownRight=false;
 			arrow.SetActive(true);
 			arrow.GetComponent<Animator>().SetTrigger("left");
@@ -495,68 +494,68 @@ public class PlayerTest : MonoBehaviour {
 			audio.PlayOneShot(turn,1f);
 			// A left turn rotates the heading 90° counter-clockwise (UP→LEFT, LEFT→DOWN,
 			// DOWN→RIGHT, RIGHT→UP) and carries on from the kept piece's StartPoint.
-			if(canTurn && _keyDownLeftt)
+			if(canTurn && _keyDownLeft)
 			{
-				Destroy(obj);
+				Destroy(mapTurnRight);
 				switch(playerState)
 				{
 					case PLAYERSTATE.DOWN:
 						{
 						
 							playerState = PLAYERSTATE.RIGHT;
-							FollowDirect.transform.position = obj1.transform.Find("StartPoint").transform.position;
+							FollowDirect.transform.position = mapTurnLeft.transform.Find("StartPoint").transform.position;
 							transform.rotation = rotationRightPlayer;
 							cameramain.transform.rotation = rotationRightPlayer; 
 							canTurn = false;
-							_keyDownLeftt=false;
+							_keyDownLeft=false;
 							resetSwipe();
 							break;
 						}
 					case PLAYERSTATE.UP:
 						{
 							playerState = PLAYERSTATE.LEFT;
-							FollowDirect.transform.position = obj1.transform.Find("StartPoint").transform.position;
+							FollowDirect.transform.position = mapTurnLeft.transform.Find("StartPoint").transform.position;
 							transform.rotation = rotationLeftPlayer;
 							cameramain.transform.rotation = rotationLeftPlayer; 
 							canTurn = false;
-							_keyDownLeftt=false;
+							_keyDownLeft=false;
 							resetSwipe();
 							break;
 						}
 					case PLAYERSTATE.LEFT:
 						{
 							playerState = PLAYERSTATE.DOWN;
-							FollowDirect.transform.position = obj1.transform.Find("StartPoint").transform.position;
+							FollowDirect.transform.position = mapTurnLeft.transform.Find("StartPoint").transform.position;
 							transform.rotation = rotationDownPlayer;
 							cameramain.transform.rotation = rotationDownPlayer; 
 							canTurn = false; 
-							_keyDownLeftt=false;
+							_keyDownLeft=false;
 							resetSwipe();
 							break;
 						}
 					case PLAYERSTATE.RIGHT:
 						{
 							playerState = PLAYERSTATE.UP;
-							FollowDirect.transform.position = obj1.transform.Find("StartPoint").transform.position;
+							FollowDirect.transform.position = mapTurnLeft.transform.Find("StartPoint").transform.position;
 							transform.rotation = rotationUpPlayer;
 							cameramain.transform.rotation = rotationUpPlayer; 
 							canTurn = false; 
-							_keyDownLeftt=false;
+							_keyDownLeft=false;
 							resetSwipe();
 							break;
 						}
 				}
 			}
-			// A right turn rotates the heading 90° clockwise. obj1 is the piece removed here.
+			// A right turn rotates the heading 90° clockwise; the left branch piece is removed.
 			if(canTurn && _keyDownRight)
 			{
-				Destroy(obj1);
+				Destroy(mapTurnLeft);
 				switch(playerState)
 				{
 					case PLAYERSTATE.DOWN:
 						{
 							playerState = PLAYERSTATE.LEFT;
-							FollowDirect.transform.position = obj.transform.Find("StartPoint").transform.position;
+							FollowDirect.transform.position = mapTurnRight.transform.Find("StartPoint").transform.position;
 							cameramain.transform.rotation = rotationLeftPlayer;
 							transform.rotation = rotationLeftPlayer;
 							canTurn = false;
@@ -567,7 +566,7 @@ public class PlayerTest : MonoBehaviour {
 					case PLAYERSTATE.UP:
 						{
 							playerState = PLAYERSTATE.RIGHT;
-							FollowDirect.transform.position = obj.transform.Find("StartPoint").transform.position;
+							FollowDirect.transform.position = mapTurnRight.transform.Find("StartPoint").transform.position;
 							cameramain.transform.rotation = rotationRightPlayer;
 							transform.rotation = rotationRightPlayer;
 							canTurn = false;
@@ -578,7 +577,7 @@ public class PlayerTest : MonoBehaviour {
 					case PLAYERSTATE.LEFT:
 						{
 							playerState = PLAYERSTATE.UP;
-							FollowDirect.transform.position = obj.transform.Find("StartPoint").transform.position;
+							FollowDirect.transform.position = mapTurnRight.transform.Find("StartPoint").transform.position;
 							cameramain.transform.rotation = rotationUpPlayer;
 							transform.rotation = rotationUpPlayer;
 							canTurn = false;
@@ -589,7 +588,7 @@ public class PlayerTest : MonoBehaviour {
 					case PLAYERSTATE.RIGHT:
 						{
 							playerState = PLAYERSTATE.DOWN;
-							FollowDirect.transform.position = obj.transform.Find("StartPoint").transform.position;
+							FollowDirect.transform.position = mapTurnRight.transform.Find("StartPoint").transform.position;
 							cameramain.transform.rotation = rotationDownPlayer;
 							transform.rotation = rotationDownPlayer;
 							canTurn = false;
@@ -618,8 +617,8 @@ public class PlayerTest : MonoBehaviour {
 		// Passing the end of a junction destroys both branch pieces.
 		if(coll.gameObject.tag =="CheckEnd")
 		{
-			Destroy(obj1);
-			Destroy(obj);
+			Destroy(mapTurnLeft);
+			Destroy(mapTurnRight);
 		}
 		if(coll.gameObject.tag=="Spaw")
 		{
@@ -645,7 +644,7 @@ public class PlayerTest : MonoBehaviour {
 		if(coll.gameObject.tag=="TrapRoof")
 		{
 			
-			// checkJump1 is set here, but nothing in the code shown reads it.
+			// checkJump1 is set here, but nothing reads it.
 			checkJump1 =true;
 		}
 		if (coll.gameObject.tag=="CheckMagnet")
@@ -669,8 +668,7 @@ public class PlayerTest : MonoBehaviour {
 	}
 	/// <summary>
 	/// Spawns a random piece at the right or left end marker. SpawMaps needs at least 5 entries,
-	/// because Random.Range(0,5) returns 0 to 4. The right branch goes to obj and the left branch
-	/// to obj1.
+	/// because Random.Range(0,5) returns 0 to 4.
 	/// </summary>
 	void instantiateMap(bool isTurnRight)
 	{
@@ -681,11 +679,11 @@ public class PlayerTest : MonoBehaviour {
 		{
 			if(isTurnRight)
 			{
-				obj = Instantiate(SpawMaps[x],new Vector3(CheckTurnRight.transform.position.x ,CheckTurnRight.transform.position.y,CheckTurnRight.transform.position.z),rotationDownMap) as GameObject;
+				mapTurnRight = Instantiate(SpawMaps[x],new Vector3(CheckTurnRight.transform.position.x ,CheckTurnRight.transform.position.y,CheckTurnRight.transform.position.z),rotationDownMap) as GameObject;
 			}
 			else
 			{
-				obj1 = Instantiate(SpawMaps[x],new Vector3(CheckTurnLeft.transform.position.x ,CheckTurnLeft.transform.position.y,CheckTurnLeft.transform.position.z),rotationDownMap1) as GameObject;
+				mapTurnLeft = Instantiate(SpawMaps[x],new Vector3(CheckTurnLeft.transform.position.x ,CheckTurnLeft.transform.position.y,CheckTurnLeft.transform.position.z),rotationDownMap1) as GameObject;
 			}
 			break;
 		}
@@ -693,11 +691,11 @@ public class PlayerTest : MonoBehaviour {
 		{
 			if(isTurnRight)
 			{
-				obj = Instantiate(SpawMaps[x],new Vector3(CheckTurnRight.transform.position.x ,CheckTurnRight.transform.position.y,CheckTurnRight.transform.position.z),rotationUpMap) as GameObject;
+				mapTurnRight = Instantiate(SpawMaps[x],new Vector3(CheckTurnRight.transform.position.x ,CheckTurnRight.transform.position.y,CheckTurnRight.transform.position.z),rotationUpMap) as GameObject;
 			}
 			else
 			{
-				obj1 = Instantiate(SpawMaps[x],new Vector3(CheckTurnLeft.transform.position.x ,CheckTurnLeft.transform.position.y,CheckTurnLeft.transform.position.z),rotationUpMap1) as GameObject;
+				mapTurnLeft = Instantiate(SpawMaps[x],new Vector3(CheckTurnLeft.transform.position.x ,CheckTurnLeft.transform.position.y,CheckTurnLeft.transform.position.z),rotationUpMap1) as GameObject;
 			}
 			break;
 		}
@@ -705,11 +703,11 @@ public class PlayerTest : MonoBehaviour {
 		{
 			if(isTurnRight)
 			{
-				obj = Instantiate(SpawMaps[x],new Vector3(CheckTurnRight.transform.position.x ,CheckTurnRight.transform.position.y,CheckTurnRight.transform.position.z),rotationLeftMap) as GameObject;
+				mapTurnRight = Instantiate(SpawMaps[x],new Vector3(CheckTurnRight.transform.position.x ,CheckTurnRight.transform.position.y,CheckTurnRight.transform.position.z),rotationLeftMap) as GameObject;
 			}
 			else
 			{
-				obj1 = Instantiate(SpawMaps[x],new Vector3(CheckTurnLeft.transform.position.x ,CheckTurnLeft.transform.position.y,CheckTurnLeft.transform.position.z),rotationLeftMap1) as GameObject;
+				mapTurnLeft = Instantiate(SpawMaps[x],new Vector3(CheckTurnLeft.transform.position.x ,CheckTurnLeft.transform.position.y,CheckTurnLeft.transform.position.z),rotationLeftMap1) as GameObject;
 			}
 			break;
 		}
@@ -717,11 +715,11 @@ public class PlayerTest : MonoBehaviour {
 		{
 			if(isTurnRight)
 			{
-				obj = Instantiate(SpawMaps[x],new Vector3(CheckTurnRight.transform.position.x ,CheckTurnRight.transform.position.y,CheckTurnRight.transform.position.z),rotationRightMap) as GameObject;
+				mapTurnRight = Instantiate(SpawMaps[x],new Vector3(CheckTurnRight.transform.position.x ,CheckTurnRight.transform.position.y,CheckTurnRight.transform.position.z),rotationRightMap) as GameObject;
 			}
 			else
 			{
-				obj1 = Instantiate(SpawMaps[x],new Vector3(CheckTurnLeft.transform.position.x ,CheckTurnLeft.transform.position.y,CheckTurnLeft.transform.position.z),rotationRightMap1) as GameObject;
+				mapTurnLeft = Instantiate(SpawMaps[x],new Vector3(CheckTurnLeft.transform.position.x ,CheckTurnLeft.transform.position.y,CheckTurnLeft.transform.position.z),rotationRightMap1) as GameObject;
 			}
 			;
 			break;
