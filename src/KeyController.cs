@@ -5,7 +5,7 @@ using UnityEngine.UI;
 	public class KeyController : MonoBehaviour 
 	{
 		public int id;
-		GameObject showInmage;
+		GameObject showImage;
 		public string ten;
 		public int gia;
 		public Text ten1;
@@ -17,7 +17,7 @@ using UnityEngine.UI;
 
 		public void ClickKey(){
 			
-			showInmage.GetComponent<Image> ().sprite = GetComponent<Image>().sprite;
+			showImage.GetComponent<Image> ().sprite = GetComponent<Image>().sprite;
 			ten1.GetComponent<Text> ().text = ten;
 			gia1.GetComponent<Text> ().text = "" + gia;
 
@@ -30,7 +30,7 @@ using UnityEngine.UI;
 		// Use this for initialization
 		void Start () {
 
-			showInmage = GameObject.Find ("ShowImage");
+			showImage = GameObject.Find ("ShowImage");
 			sumScore = GameObject.Find ("txtCoin");
 			GroupController = GameObject.Find ("GroupKey");
 

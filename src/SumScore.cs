@@ -17,7 +17,7 @@ public class SumScore : MonoBehaviour {
 	int sokey;
 	GameObject  SoKey;
 
-	GameObject PlayeEffect;
+	GameObject PlayEffect;
 	public Text Sokey;
 	// Use this for initialization
 	void Start () {
@@ -35,7 +35,7 @@ public class SumScore : MonoBehaviour {
 		dialog2.SetActive (false);
 
 		Sokey.GetComponent<Text> ().text = PlayerPrefs.GetInt ("sokey").ToString ();
-		PlayeEffect= GameObject.Find ("home");
+		PlayEffect= GameObject.Find ("home");
 		}
 	
 	// Update is called once per frame
@@ -45,7 +45,7 @@ public class SumScore : MonoBehaviour {
 
 	public void BuyKey()
 	{
-		PlayeEffect.GetComponent<Animator> ().SetTrigger ("statePlay");
+		PlayEffect.GetComponent<Animator> ().SetTrigger ("statePlay");
 		// The total is the quantity stored under "slg" times the unit price, e.g. 3 keys at 100
 		// gives 300; a quantity of 0 makes the purchase free.
 		currentPrice1 = PlayerPrefs.GetInt ("slg") * currentPrice;
